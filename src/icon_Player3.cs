@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class icon_Player3 : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+}
