@@ -244,7 +244,7 @@ public class playerControl : MonoBehaviour {
 			}
 			if (!CharacterController.isGrounded){
 				//Fast drop procedure
-				MoveVector = new Vector3(MoveVector.x, -100, MoveVector.z);
+				VerticalVelocity = -100;
 				hasCrouched = true;
 			}
 			Debug.Log("Player " + ID + " is crouching");
