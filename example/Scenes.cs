@@ -1,16 +1,18 @@
 // The editor's part: the prefabs, and the scenes under the names the scripts load, each script on
 // an object with the components and inspector values it reads.
+using System.Linq;
 using UnityEngine;
 
 public static class Scenes
 {
-	public static GameObject gameLogic;
+	public static GameObject gameLogic, player, guiUpper, guiLower;
 
 	public static void Build()
 	{
 		Engine.Prefabs(Prefabs);
 		Engine.scenes["titleScreen"] = TitleScreen;
 		Engine.scenes["gameOptions"] = GameOptions;
+		Engine.scenes["rearPlenty"] = RearPlenty;
 	}
 
 	static void Prefabs()
@@ -21,6 +23,77 @@ public static class Scenes
 		logic.killScoreVar = 5;
 		logic.respawnTime = 3;
 		gameLogic = logic.gameObject;
+
+		var vars = Make("varHandler", 0, 0).AddComponent<varHandler>();
+		vars.vGravity = 40;
+		vars.vTerminalVelocity = 20;
+		vars.vJumpSpeed = 15;
+		vars.vMoveSpeed = 6;
+		vars.vUncrouchFireDelay = 0.5f;
+		var projVars = Make("varHandlerProj", 0, 0).AddComponent<varHandlerProj>();
+		projVars.vBurstDamage = 20;
+		projVars.vPistolDamage = 34;
+		projVars.vSniperDamage = 100;
+		projVars.vKnifeDamage = 50;
+		projVars.vBurstBulletSpeed = 30;
+		projVars.vPistolBulletSpeed = 25;
+		projVars.vSniperBulletSpeed = 50;
+		projVars.vKnifeSpeed = 5;
+		projVars.vBurstRate = 0.08f;
+		projVars.vBurstDelay = 0.5f;
+		projVars.vPistolRate = 0.3f;
+		projVars.vSniperRate = 1;
+		projVars.vKnifeRate = 0.5f;
+		projVars.bulletLife = 1;
+
+		GameObject blood = Make("blood", 0, 0);
+		blood.AddComponent<ParticleSystem>().duration = 0.5f;
+		blood.AddComponent<ParticleLogic>();
+
+		player = Make("player", 0, 0);
+		player.AddComponent<CharacterController>();
+		player.AddComponent<tk2dSprite>();
+		player.AddComponent<tk2dSpriteAnimator>();
+		var control = player.AddComponent<playerControl>();
+		control.varHandlerLocation = vars.gameObject;
+		control.varHandlerProjLocation = projVars.gameObject;
+		control.gameLogicLocation = gameLogic;
+		control.spawnPointBLocation = Make("spawnPoint", 0, 0);
+		control.spawnPointBLocation.AddComponent<SpawnPointBehaviour>();
+		control.playerHealth = 100;
+		control.weaponInstancePlacementY = 0.3f;
+		control.Clips = Clips("reload");
+		control.burstBulletPrefab = Projectile<burstProj>("burstBullet", 0.4f, projVars.gameObject, blood);
+		control.pistolBulletPrefab = Projectile<pistolProj>("pistolBullet", 0.4f, projVars.gameObject, blood);
+		control.sniperBulletPrefab = Projectile<sniperProj>("sniperBullet", 0.6f, projVars.gameObject, blood);
+		control.knifeThingyPrefab = Projectile<knifeProj>("knife", 1.5f, projVars.gameObject, blood);
+		GameObject arm = Make("arm", 0, 0.3f, player);
+		arm.AddComponent<tk2dSprite>().SetSprite("pistolArm_ct");
+		arm.AddComponent<playerSpriteArmHandler>().playerControlLocation = player;
+		var label = Text("label", 0, 1.5f, player).AddComponent<playerText>();
+		label.playerControlLocation = player;
+		label.gameLogicLocation = gameLogic;
+		control.playerTextLocation = label.gameObject;
+		logic.playerControlLocation = player;
+
+		guiUpper = Text("guiUpper", 0, 0);
+		guiUpper.AddComponent<GUILogic>().gameLogicLocation = gameLogic;
+		guiLower = Text("guiLower", 0, 0);
+		guiLower.AddComponent<GUILogic>().gameLogicLocation = gameLogic;
+	}
+
+	// A bullet or the knife: a small trigger box, its sprite, its links and its hit, "Env" and
+	// "Env2" sounds.
+	static GameObject Projectile<T>(string name, float width, GameObject projVars, GameObject blood) where T : MonoBehaviour
+	{
+		GameObject g = Box(name, 0, 0, width, 0.2f, true);
+		g.AddComponent<tk2dSprite>().SetSprite(name);
+		dynamic projectile = g.AddComponent<T>();
+		projectile.playerControlLocation = player;
+		projectile.projectileVarHandlerLocation = projVars;
+		projectile.bloodPrefabLocation = blood;
+		projectile.Clips = Clips(name + "Hit", name + "Env", name + "Env2");
+		return g;
 	}
 
 	static void TitleScreen()
@@ -47,6 +120,57 @@ public static class Scenes
 		handler.playerNumTextLocation = playerCount.gameObject;
 		handler.scoreLimitTextLocation = scoreLimit.gameObject;
 		playerCount.optionSelectLocation = scoreLimit.optionSelectLocation = startText.optionSelectLocation = handler.gameObject;
+	}
+
+	static void RearPlenty()
+	{
+		Make("bgmManager", 0, 0).AddComponent<bgmManager>();
+		Box("floor", 0, -1, 40, 2, false).tag = "Env";
+		Box("upperFloor", -15, 1.5f, 10, 3, false).tag = "Env";
+		Box("container", 10, 1, 2, 2, false).tag = "Env2";
+		SpawnPoints(new Vector3(-4, 3, 0), new Vector3(4, 3, 0), new Vector3(-15, 6, 0), new Vector3(15, 3, 0),
+				new Vector3(-8, 3, 0), new Vector3(10, 5, 0), new Vector3(0, 3, 0));
+		GameObject burst = Box("burstPickup", -2, 0.5f, 1, 1, true);
+		burst.AddComponent<tk2dSprite>().SetSprite("burstPickup");
+		var burstPickup = burst.AddComponent<burstPickup>();
+		burstPickup.pickupRespawnTime = 5;
+		burstPickup.playerControlLocation = player;
+		GameObject sniper = Box("sniperPickup", 2, 0.5f, 1, 1, true);
+		sniper.AddComponent<tk2dSprite>().SetSprite("sniperPickup");
+		var sniperPickup = sniper.AddComponent<sniperPickup>();
+		sniperPickup.pickupRespawnTime = 5;
+		sniperPickup.playerControlLocation = player;
+		var start = Make("startManager", 0, 0).AddComponent<startManager>();
+		start.gameLogicLocation = gameLogic;
+		start.playerControlLocation = player;
+		start.guiLogicLocationUpper = guiUpper;
+		start.guiLogicLocationLower = guiLower;
+		var gm = Make("gmManager", 0, 0).AddComponent<gmManager>();
+		gm.gameLogicLocation = gameLogic;
+		gm.playerTextLocation = player.GetComponentInChildren<playerText>().gameObject;
+		gm.Clips = Clips("matchEnd");
+	}
+
+	static void SpawnPoints(params Vector3[] places)
+	{
+		for (int i = 0; i < places.Length; i++) {
+			var point = Make("SpawnPoint", places[i].x, places[i].y).AddComponent<SpawnPointBehaviour>();
+			point.spawnPointID = i + 1;
+		}
+	}
+
+	static GameObject Box(string name, float x, float y, float width, float height, bool trigger)
+	{
+		GameObject g = Make(name, x, y);
+		var box = g.AddComponent<Collider>();
+		box.size = new Vector3(width, height, 1);
+		box.isTrigger = trigger;
+		return g;
+	}
+
+	static AudioClip[] Clips(params string[] names)
+	{
+		return names.Select(n => new AudioClip { name = n }).ToArray();
 	}
 
 	static GameObject Make(string name, float x, float y, GameObject parent = null)
