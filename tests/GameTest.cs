@@ -41,4 +41,25 @@ public abstract class GameTest
 	{
 		Run("wait 7\npress A_1\nwait 1.5");
 	}
+
+	// Through the options screen, pad 1 choosing the player count, into a match where every player
+	// has landed at its spawn point.
+	protected static void StartMatch(int players = 2)
+	{
+		OpenOptions();
+		Run("press Start_1");
+		for (int count = 2; count < players; count++)
+			Run("axis L_XAxis_1 1\nwait 0.1\naxis L_XAxis_1 0\nwait 0.5");
+		Run("press A_1\nwait 5.5");
+	}
+
+	protected static playerControl Player(int id)
+	{
+		return GameObject.FindGameObjectWithTag("Player " + id).GetComponent<playerControl>();
+	}
+
+	protected static Vector3 Position(int id)
+	{
+		return Player(id).transform.position;
+	}
 }

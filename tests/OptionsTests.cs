@@ -77,6 +77,15 @@ public class OptionsTests : GameTest
 	}
 
 	[Fact]
+	public void AfterFiveSecondsOfReadinessTheMatchLoads()
+	{
+		Run("press A_2\nwait 4.8");
+		Assert.Equal("gameOptions", Scene);
+		Run("wait 0.3");
+		Assert.Equal("rearPlenty", Scene);
+	}
+
+	[Fact]
 	public void CancellingResetsTheCountdown()
 	{
 		Run("press A_1\nwait 4\npress A_1\npress A_1\nwait 4");
