@@ -13,6 +13,7 @@ public static class Scenes
 		Engine.scenes["titleScreen"] = TitleScreen;
 		Engine.scenes["gameOptions"] = GameOptions;
 		Engine.scenes["rearPlenty"] = RearPlenty;
+		Engine.scenes["gameOver"] = GameOver;
 	}
 
 	static void Prefabs()
@@ -149,6 +150,17 @@ public static class Scenes
 		gm.gameLogicLocation = gameLogic;
 		gm.playerTextLocation = player.GetComponentInChildren<playerText>().gameObject;
 		gm.Clips = Clips("matchEnd");
+	}
+
+	static void GameOver()
+	{
+		var gameOver = Make("GameOverLogic", 0, 0).AddComponent<GameOverLogic>();
+		gameOver.gameLogicLocation = gameLogic;
+		gameOver.playerControlLocation = player;
+		Text("gOWinner", 0, 6).AddComponent<gOWinner>().gameLogicLocation = gameLogic;
+		Text("gameOverPlayerText", 0, -4).AddComponent<gameOverPlayerText>().gameLogicLocation = gameLogic;
+		Box("floor", 0, -1, 40, 2, false).tag = "Env";
+		SpawnPoints(new Vector3(-6, 3, 0), new Vector3(-2, 3, 0), new Vector3(2, 3, 0), new Vector3(6, 3, 0));
 	}
 
 	static void SpawnPoints(params Vector3[] places)

@@ -26,7 +26,12 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 
-		public void Play() { Debug.Log("plays " + clip.name); }
+		// Nothing is heard while AudioListener.volume is 0.
+		public void Play()
+		{
+			if (AudioListener.volume > 0)
+				Debug.Log("plays " + clip.name);
+		}
 	}
 
 	public static class AudioListener
