@@ -103,8 +103,8 @@ public class MatchTests : GameTest
 		Run("axis Triggers_1 -1\nwait 0.1\naxis Triggers_1 0\nwait 0.2");
 		Assert.Equal(27, Player(1).burstMagRoundsLeft);
 		Run("press Y_1");
-		Assert.Contains("\"DBAGEL   6\"", Show());
-		Assert.Contains("sprite pistolArm_ct", Show());
+		Assert.Contains("guiUpper (-16.0, -6.0, 0.0) \"DBAGEL   6\"", Show());
+		Assert.Contains("arm (-2.5, 1.3, 0.0) sprite pistolArm_ct", Show());
 		Run("press Y_1");
 		Assert.Contains("\"AR16 SP   27\"", Show());
 	}
@@ -142,6 +142,7 @@ public class MatchTests : GameTest
 		Assert.Contains("sprite knifeArm_ct", Show());
 		Run("wait 0.3");
 		Assert.Equal(50, Player(2).playerHealth);
+		Assert.Equal(100, Player(1).playerHealth);
 		Assert.Contains("plays knifeHit", log.ToString());
 		Assert.DoesNotContain("sprite knifeArm_ct", Show());
 	}
@@ -161,6 +162,7 @@ public class MatchTests : GameTest
 		Run("axis L_XAxis_2 -1\nwait 0.4\naxis L_XAxis_2 0");
 		Assert.Equal(2, Player(2).weaponSelection);
 		Assert.Equal(8, Player(2).sniperRoundsLeft);
+		Assert.Contains("sniperPickup (-50.0, -50.0, 0.0)", Show());
 	}
 
 	[Fact]

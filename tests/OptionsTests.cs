@@ -17,6 +17,7 @@ public class OptionsTests : GameTest
 		Run("press Start_2\naxis L_XAxis_2 1\nwait 0.1\naxis L_XAxis_2 0\nwait 0.5");
 		Assert.Equal("3", PlayerCount);
 		Assert.Equal("RGBA(1.000, 1.000, 1.000, 1.000)", Find<tk2dTextMesh>("optionsPlayerCount").committedColor.ToString());
+		Assert.Equal("RGBA(0.500, 0.500, 0.500, 1.000)", Find<tk2dTextMesh>("optionsScoreLimit").committedColor.ToString());
 		Run("axis L_YAxis_2 1\nwait 0.1\naxis L_YAxis_2 0\nwait 0.5\naxis L_XAxis_2 1\nwait 0.1\naxis L_XAxis_2 0\nwait 0.3");
 		Assert.Equal("15", ScoreLimit);
 		Assert.Equal("RGBA(1.000, 1.000, 1.000, 1.000)", Find<tk2dTextMesh>("optionsScoreLimit").committedColor.ToString());
