@@ -104,7 +104,7 @@ public class MatchTests : GameTest
 		Assert.Equal(27, Player(1).burstMagRoundsLeft);
 		Run("press Y_1");
 		Assert.Contains("guiUpper (-16.0, -6.0, 0.0) \"DBAGEL   6\"", Show());
-		Assert.Contains("arm (-2.5, 1.3, 0.0) sprite pistolArm_ct", Show());
+		Assert.Contains("arm (-2.8, 1.3, 0.0) sprite pistolArm_ct", Show());
 		Run("press Y_1");
 		Assert.Contains("\"AR16 SP   27\"", Show());
 	}
