@@ -11,7 +11,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		public const float frameStep = 1f / 60f;
+		internal const float frameStep = 1f / 60f;
 		public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		public static bool quit;
 		internal static readonly List<GameObject> live = new List<GameObject>();

@@ -84,11 +84,15 @@ namespace UnityEngine
 			List<(Collider, Collider)> entered = now.Where(pair => !touching.Contains(pair)).ToList();
 			touching = now;
 			foreach ((Collider a, Collider b) in entered) {
-				foreach (MonoBehaviour behaviour in a.gameObject.components.OfType<MonoBehaviour>().ToList())
-					Engine.Call(behaviour, "OnTriggerEnter", b);
-				foreach (MonoBehaviour behaviour in b.gameObject.components.OfType<MonoBehaviour>().ToList())
-					Engine.Call(behaviour, "OnTriggerEnter", a);
+				Send(a, b);
+				Send(b, a);
 			}
+		}
+
+		static void Send(Collider to, Collider other)
+		{
+			foreach (MonoBehaviour behaviour in to.gameObject.components.OfType<MonoBehaviour>().ToList())
+				Engine.Call(behaviour, "OnTriggerEnter", other);
 		}
 	}
 }
