@@ -90,6 +90,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in Behaviours())
 				if (b.started && b.gameObject.live)
 					Call(b, "Update");
+			routines.RemoveAll(r => r.stopped);
 			foreach (Routine r in routines.ToList())
 				if (!r.stopped && r.frame < frame && time >= r.resumeAt - 1e-6)
 					Step(r);
