@@ -72,6 +72,6 @@ public class MatchEndTests : GameTest
 		Assert.Equal(0, Logic.scoreP4);
 		Run("press A_1\nwait 5.5");
 		Assert.Equal(4, Engine.objects.Count(g => g.name == "player"));
-		string s = Run("show"); System.IO.File.WriteAllText("/tmp/show.txt", s); Assert.Contains("\"P4   0\"", s);
+		Assert.Contains("\"P4   0\"", Run("show"));
 	}
 }
