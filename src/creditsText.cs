@@ -16,7 +16,7 @@ public class creditsText : MonoBehaviour
 	void Update () 
 	{
 		float timer = 0;
-		timer += 1 * Time.fixedTime;
+		timer += 1 * Time.timeSinceLevelLoad;
 		
 		if (timer > 8)
 			{

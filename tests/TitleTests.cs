@@ -39,6 +39,15 @@ public class TitleTests : GameTest
 	}
 
 	[Fact]
+	public void BackFromTheOptionsScreenThePresentsAndCreditsTextsStartOver()
+	{
+		OpenOptions();
+		Run("press Start_1\nwait 10\npress B_1\nwait 1");
+		Assert.Equal("STUDIO.EXAMPLE PRESENTS", Find<tk2dTextMesh>("presentsText").committedText);
+		Assert.StartsWith("GAME DESIGN", Find<tk2dTextMesh>("creditsText").committedText);
+	}
+
+	[Fact]
 	public void AfterTheIntroAOnAnyPadOpensTheOptionsScreenOneSecondLater()
 	{
 		Run("wait 7\npress A_3\nwait 0.9");

@@ -21,6 +21,7 @@ namespace UnityEngine
 		internal static bool makingPrefabs;
 		internal static string pendingLevel;
 		internal static double time;
+		internal static double levelTime;
 		static int frame;
 
 		internal class Routine
@@ -67,6 +68,7 @@ namespace UnityEngine
 				if (g.transform.parent == null && !g.kept)
 					Remove(g);
 			Application.loadedLevelName = name;
+			levelTime = time;
 			awakeQueue = new List<MonoBehaviour>();
 			scenes[name]();
 			List<MonoBehaviour> woken = awakeQueue;
@@ -167,6 +169,7 @@ namespace UnityEngine
 		public static float deltaTime { get { return Engine.frameStep * timeScale; } }
 		public static float time { get { return (float)Engine.time; } }
 		public static float fixedTime { get { return (float)Engine.time; } }
+		public static float timeSinceLevelLoad { get { return (float)(Engine.time - Engine.levelTime); } }
 	}
 
 	public static class Input
