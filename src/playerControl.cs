@@ -22,6 +22,7 @@ public class playerControl : MonoBehaviour {
 	
 	//Player testing
 	public bool hasAdded;
+	public bool isDead;
 	public bool hasJumped;
 	public bool hasWon;
 	public bool hasJumpedNonSprite;
@@ -386,10 +387,12 @@ public class playerControl : MonoBehaviour {
 		//This current method of death doesn't allow the player to move off the screen, but allows for a set time delay for invincibility or deadly status
 		if (playerHealth == 0 && !gameLogicManager.roundOver){
 			myTransform.position = new Vector3(150,150,0);
-			if (!gameLogicManager.roundOver){
+			// isDead lets one death start the score and respawn coroutines only once.
+			if (!gameLogicManager.roundOver && !isDead){
+				isDead = true;
 				StartCoroutine("addScore",0f);
+				spawnManager();
 			}
-			spawnManager();
 		}
 		// Surviving players are held at 100 health for as long as roundOver is set.
 		if (playerHealth > 0 && gameLogicManager.roundOver){
@@ -479,8 +482,13 @@ public class playerControl : MonoBehaviour {
 			gameLogicManager.scoreP4 = gameLogicManager.scoreP4 + gameLogicManager.killScoreVar;
 			hasAdded = true;
 		}
-		if (playerScore >= gameLogicManager.scoreLimit){
-			hasWon = true;
+		// The scorer keeps its own tally, and reaching the limit marks it as the winner.
+		if (hasAdded){
+			playerControl scorer = GameObject.FindGameObjectWithTag("Player " + lastShotBy).GetComponent<playerControl>();
+			scorer.playerScore = scorer.playerScore + gameLogicManager.killScoreVar;
+			if (scorer.playerScore >= gameLogicManager.scoreLimit){
+				scorer.hasWon = true;
+			}
 		}
 	}
 	
@@ -524,16 +532,17 @@ public class playerControl : MonoBehaviour {
 		
 		yield return new WaitForSeconds(delay);
 		
-		// No new spawn point is picked while roundStart or roundOver is set.
+		// No random pick is made while roundStart or roundOver is set.
 		if (gameLogicManager.roundStart == false && gameLogicManager.roundOver == false){
 			// With int arguments Random.Range excludes the upper bound, so this picks 1 to 7, and
 			// each needs a "SpawnPoint" tag.
 			spawnSelector = Random.Range(1,8);
 		}
-		if (spawnSelector == prevSpawn && spawnSelector > 8){
+		// A pick equal to the previous point moves one down, or up from point 1.
+		if (spawnSelector == prevSpawn && spawnSelector > 1){
 			spawnSelector -= 1;
 		}
-		else if (spawnSelector == prevSpawn && spawnSelector < 1){
+		else if (spawnSelector == prevSpawn && spawnSelector < 7){
 			spawnSelector += 1;
 		}
 		
@@ -551,6 +560,7 @@ public class playerControl : MonoBehaviour {
 		pistolRoundsLeft = 6;
 		sniperRoundsLeft = 0;
 		hasAdded = false;
+		isDead = false;
 		hasWon = false;
 	}
 	

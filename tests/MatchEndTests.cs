@@ -42,6 +42,8 @@ public class MatchEndTests : GameTest
 		Run("axis Triggers_1 -1");
 		for (int frame = 0; frame < 900 && Logic.scoreP1 < Logic.scoreLimit; frame++)
 			Run("wait 0.02");
+		Assert.True(Player(1).hasWon);
+		Assert.False(Player(2).hasWon);
 		Run("axis Triggers_1 0\nwait 1.9");
 		Assert.Equal("rearPlenty", Scene);
 		Assert.Single(Regex.Matches(log.ToString(), "plays matchEnd"));

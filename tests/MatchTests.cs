@@ -212,7 +212,7 @@ public class MatchTests : GameTest
 		StartMatch();
 		Run("axis L_XAxis_2 -1\nwait 0.4\naxis L_XAxis_2 0\naxis Triggers_1 -1\nwait 0.9");
 		Assert.Equal(0, Player(2).playerHealth);
-		Assert.Equal(100, Position(2).x, 0);
+		Assert.Equal(150, Position(2).x, 0);
 		Assert.Equal(5, Logic.scoreP1);
 		Assert.Contains("\"P1   5\"", Show());
 		Run("wait 2");
