@@ -28,7 +28,7 @@ public class GameOverLogic : MonoBehaviour {
 			thePlayerController.ID = playerIndex;
 			thePlayer.tag = "Player "+playerIndex;
 			thePlayerController.primarySelected = true;	//we're going to use a primary weapon variable to handle whether the primary or secondary weapon shows up.
-			thePlayerController.weaponSelection = Random.Range(1,2);
+			thePlayerController.weaponSelection = Random.Range(1,3);
 			
 			//variables changing within the child item
 			playerText playerTextController = thePlayer.GetComponentInChildren<playerText>();
@@ -60,6 +60,6 @@ public class GameOverLogic : MonoBehaviour {
 		yield return new WaitForSeconds(delay);
 		gameLogicControl.ResetStats();
 		Application.LoadLevel("gameOptions");
-		StopCoroutine("ReloadGame");
+		StopCoroutine("loadMenu");
 	}
 }

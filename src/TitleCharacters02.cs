@@ -11,7 +11,6 @@ public class TitleCharacters02 : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		lowerTime = lowerSpeed * Time.deltaTime;
 		intro2HasLowered = false;
 		myTransform = transform;
 	}
@@ -19,6 +18,7 @@ public class TitleCharacters02 : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
+		lowerTime = lowerSpeed * Time.deltaTime;
 		if (gameObject.transform.position.y >= 1)
 			{
 				myTransform.Translate(Vector3.down * lowerTime);			

@@ -11,7 +11,6 @@ public class TitleCharacters03 : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		lowerTime = lowerSpeed * Time.deltaTime;
 		intro3HasLowered = false;
 		myTransform = transform;
 	}
@@ -19,6 +18,7 @@ public class TitleCharacters03 : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
+		lowerTime = lowerSpeed * Time.deltaTime;
 		if (TitleCharacters02.intro2HasLowered)
 			{
 				if (gameObject.transform.position.y >= 1)

@@ -11,7 +11,6 @@ public class TitleCharacters04 : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		lowerTime = lowerSpeed * Time.deltaTime;
 		intro4HasLowered = false;
 		myTransform = transform;
 	}
@@ -19,6 +18,7 @@ public class TitleCharacters04 : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
+		lowerTime = lowerSpeed * Time.deltaTime;
 		if (TitleCharacters03.intro3HasLowered)
 			{
 				if (gameObject.transform.position.y <= 1)

@@ -11,7 +11,6 @@ public class TitleScreen_E : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		lowerTime = lowerSpeed * Time.deltaTime;
 		everythingHasLowered = false;
 		myTransform = transform;
 	}
@@ -19,6 +18,7 @@ public class TitleScreen_E : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
+		lowerTime = lowerSpeed * Time.deltaTime;
 		if (TitleCharacters04.intro4HasLowered)
 			{
 				if (gameObject.transform.position.y >= -35)

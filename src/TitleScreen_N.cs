@@ -11,7 +11,6 @@ public class TitleScreen_N : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		lowerTime = lowerSpeed * Time.deltaTime;
 		myTransform = transform;
 		nerfHasLowered = false;
 	}
@@ -19,6 +18,7 @@ public class TitleScreen_N : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
+		lowerTime = lowerSpeed * Time.deltaTime;
 		if (TitleScreen_E.everythingHasLowered)
 			{
 				if (gameObject.transform.position.y >= -12)

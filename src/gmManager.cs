@@ -70,10 +70,10 @@ public class gmManager : MonoBehaviour {
 				hasPlayed = true;
 				// Needs at least one clip in Clips, or this index is out of range.
 				audioSources[0].Play();
+				// WaitForSeconds uses scaled time, so while paused (timeScale 0) the 2 second delay
+				// does not advance.
+				StartCoroutine("shamelessDelay", 2f);
 			}
-			// WaitForSeconds uses scaled time, so while paused (timeScale 0) the 2 second delay
-			// does not advance.
-			StartCoroutine("shamelessDelay", 2f);
 			
 		}
 		//pause game

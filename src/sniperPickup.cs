@@ -46,7 +46,7 @@ public class sniperPickup : MonoBehaviour {
 	IEnumerator AmmoRespawn(int respawnTimer){
 		myTransform.position = new Vector3(-50, -50, 0);	//just out of the way of the level to make sure no one can actually go after and get it while this happens
 		yield return new WaitForSeconds(respawnTimer);
-		myTransform.position = new Vector3(xPos, yPos, zPos);
+		myTransform.localPosition = new Vector3(xPos, yPos, zPos);
 		StopCoroutine("AmmoRespawn");
 	}
 }
