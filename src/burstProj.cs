@@ -85,7 +85,7 @@ public class burstProj : MonoBehaviour {
 				Debug.Log("Player: " + playerID + " Shot: " + playerHit.ID);
 				// Particle Explosion
 				audioSources[0].Play();
-				GameObject explosion = Instantiate(bloodPrefabLocation, explostionPos, Quaternion.identity) as GameObject;
+				Instantiate(bloodPrefabLocation, explostionPos, Quaternion.identity);
 
 				myTransform.position = new Vector3(100,100,100);
 			}

@@ -76,7 +76,7 @@ public class knifeProj : MonoBehaviour {
 			
 			if(playerHit.tag == ("Player " + playerHit.ID)){
 				Vector3 explostionPos = new Vector3(firedObject.transform.position.x, firedObject.transform.position.y, firedObject.transform.position.z);
-				GameObject explosion = Instantiate(bloodPrefabLocation, explostionPos, Quaternion.identity) as GameObject;
+				Instantiate(bloodPrefabLocation, explostionPos, Quaternion.identity);
 				firedObject.GetComponent<playerControl>().lastShotBy = playerID;
 				firedObject.GetComponent<playerControl>().playerHealth = firedObject.GetComponent<playerControl>().playerHealth - projectileManager.vKnifeDamage;
 				

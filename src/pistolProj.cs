@@ -81,7 +81,7 @@ public class pistolProj : MonoBehaviour {
 				
 				Debug.Log("Player: " + playerID + " Shot: " + playerHit.ID);
 				audioSources[0].Play();
-				GameObject explosion = Instantiate(bloodPrefabLocation, explostionPos, Quaternion.identity) as GameObject;
+				Instantiate(bloodPrefabLocation, explostionPos, Quaternion.identity);
 				myTransform.position = new Vector3(100,100,100);
 			}
 		}
