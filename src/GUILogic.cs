@@ -38,8 +38,6 @@ public class GUILogic : MonoBehaviour {
 	}
 
 	public void upperText(){
-		GameObject playerObjRef = GameObject.FindGameObjectWithTag("Player " + playerGUInumber);
-
 		upperTextWeaponDisplay();
 	}
 

@@ -32,8 +32,6 @@ public class GUILogic_old : MonoBehaviour {
 	}
 	
 	public void upperText(){
-		GameObject playerObjRef = GameObject.FindGameObjectWithTag("Player " + playerGUInumber);
-		
 		upperTextWeaponDisplay();
 	}
 	
