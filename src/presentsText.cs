@@ -15,8 +15,7 @@ public class presentsText : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		float timer = 0;
-		timer += 1 * Time.timeSinceLevelLoad;
+		float timer = Time.timeSinceLevelLoad;
 		
 		if (timer > 8)
 			{
